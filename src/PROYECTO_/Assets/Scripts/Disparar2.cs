@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Disparar2 : MonoBehaviour
+{
+    public GameObject balaPrefabricada;
+    public GameObject puntoSalida;
+    public Disparar2() { }
+
+    public virtual void Disparar()
+    {
+        int velocidad = 100;
+        GameObject bala = (GameObject)(Instantiate(balaPrefabricada, puntoSalida.transform.position, Quaternion.identity));
+        bala.GetComponent<Rigidbody>().velocity = transform.TransformDirection(new Vector3(1, 0, 0) * velocidad);
+    }
+    public virtual void Update()
+    {
+        if (Input.GetKeyUp("end"))
+        {
+            puntoSalida.GetComponent<AudioSource>().Play();
+            Disparar();
+        }
+    }
+}

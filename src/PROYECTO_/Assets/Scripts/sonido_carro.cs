@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class sonido_carro : MonoBehaviour 
+{
+    public GameObject acelerarsonido;
+    public sonido_carro() { }
+    
+    // Update is called once per frame
+    public virtual void Update () 
+    {
+        if (Input.GetKey("w"))
+            acelerarsonido.GetComponent<AudioSource>().Play(5);
+
+        if (Input.GetKey("s"))
+            acelerarsonido.GetComponent<AudioSource>().Play(5);
+    }
+}
