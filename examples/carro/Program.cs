@@ -23,9 +23,9 @@ public static class Nivel
 
     public static string Paso(string linea)
     {
-        var partes = linea.Trim().Split(' ', 2);
-        int frames;
         string resto = linea.Trim();
+        var partes = resto.Split(' ', 2);
+        int frames;
         if (int.TryParse(partes[0], out frames))
             resto = partes.Length > 1 ? partes[1] : "";
         else
