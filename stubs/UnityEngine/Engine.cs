@@ -137,10 +137,14 @@ namespace UnityEngine
             return Engine.previousKeys.Contains(name) && !Engine.keys.Contains(name);
         }
 
+        public static bool GetKeyDown(string name)
+        {
+            return Engine.keys.Contains(name) && !Engine.previousKeys.Contains(name);
+        }
+
         public static bool GetButtonDown(string buttonName)
         {
-            var key = buttons[buttonName];
-            return Engine.keys.Contains(key) && !Engine.previousKeys.Contains(key);
+            return GetKeyDown(buttons[buttonName]);
         }
     }
 

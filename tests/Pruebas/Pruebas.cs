@@ -27,6 +27,7 @@ public class Pruebas
         Nivel.Paso("up");
         Assert.Equal("(-0.60, 0.00, 0.60)", Posicion("CARRO2"));
         Assert.Contains("acelerarsonido,", Nivel.Paso("w"));
+        Assert.DoesNotContain("acelerarsonido,", Nivel.Paso("w"));
     }
 
     [Fact]
@@ -37,6 +38,7 @@ public class Pruebas
         Assert.Equal("(30.30, 0.00, 0.00)", Posicion("CARRO"));
         Assert.Equal(Quaternion.Euler(0, -18, 0).ToString(), GameObject.Find("llanta2").transform.rotation.ToString());
         Assert.Contains("acelerarsonido2", Nivel.Paso("s"));
+        Assert.DoesNotContain("acelerarsonido2", Nivel.Paso("s"));
     }
 
     [Fact]

@@ -8,10 +8,10 @@ public class sonido_carro2 : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        if (Input.GetKey("w"))
+        if (Input.GetKeyDown("w"))
             acelerarsonido.GetComponent<AudioSource>().Play(5);
 
-        if (Input.GetKey("s"))
+        if (Input.GetKeyDown("s"))
             acelerarsonido.GetComponent<AudioSource>().Play(5);
     }
 }
