@@ -27,7 +27,7 @@ public class Pruebas
         Nivel.Paso("up");
         Assert.Equal("(-0.60, 0.00, 0.60)", Posicion("CARRO2"));
         Assert.Contains("acelerarsonido,", Nivel.Paso("w"));
-        Assert.DoesNotContain("acelerarsonido,", Nivel.Paso("w"));
+        Assert.DoesNotContain("sonidos", Nivel.Paso("w"));
     }
 
     [Fact]
