@@ -6,9 +6,6 @@ public class Colision : MonoBehaviour
     public GameObject explosion2;
     public GameObject explosion3;
     public int puntaje;
-    public Colision()
-    {
-    }
     public virtual void OnCollisionEnter(Collision Golpe)
     {
         int numero = Random.Range(1, 4);

@@ -6,9 +6,6 @@ public class Colisionbueno : MonoBehaviour
     public GameObject explosion2;
     public GameObject explosion3;
     public int puntaje;
-    public Colisionbueno()
-    {
-    }
     public virtual void OnCollisionEnter(Collision Golpe)
     {
         int numero = Random.Range(1, 4);

@@ -4,7 +4,6 @@ public class Disparar2 : MonoBehaviour
 {
     public GameObject balaPrefabricada;
     public GameObject puntoSalida;
-    public Disparar2() { }
 
     public virtual void Disparar()
     {

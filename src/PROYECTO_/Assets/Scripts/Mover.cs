@@ -3,7 +3,6 @@ using UnityEngine;
 public class Mover : MonoBehaviour
 {
     public GameObject cubo;
-    public Mover() { }
 
     public virtual void Update()
     {

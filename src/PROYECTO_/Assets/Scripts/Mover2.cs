@@ -3,7 +3,6 @@ using UnityEngine;
 public class Mover2 : MonoBehaviour
 {
     public GameObject cubo;
-    public Mover2() { }
 
     public virtual void Update()
     {

@@ -3,7 +3,6 @@ using UnityEngine;
 public class Movercamara : MonoBehaviour
 {
     public GameObject cubo;
-    public Movercamara() { }
 
     public virtual void Update()
     {

@@ -3,7 +3,6 @@ using UnityEngine;
 public class Rotar : MonoBehaviour
 {
     public GameObject cubo;
-    public Rotar() { }
 
     public virtual void Update()
     {

@@ -3,7 +3,6 @@ using UnityEngine;
 public class Rotar2 : MonoBehaviour
 {
     public GameObject cubo;
-    public Rotar2() { }
 
     public virtual void Update()
     {

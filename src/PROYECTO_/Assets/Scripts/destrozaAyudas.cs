@@ -4,9 +4,6 @@ public class destrozaAyudas : MonoBehaviour
     public AudioClip crash;
     public AudioClip scoreSonido;
 
-    public destrozaAyudas()
-    {
-    }
     public virtual void OnCollisionEnter(Collision Golpe)
     {
         if (Golpe.gameObject.name == "masbalas" || Golpe.gameObject.name == "masvida")

@@ -9,9 +9,6 @@ public class jugando : MonoBehaviour
     public int tiempoF;
     public bool paused;
 
-    public jugando()
-    {
-    }
     public virtual void resultados()
     {
         GUI.Box(new Rect(200, 230, 400, 25), "Puntaje total: " + puntaje);

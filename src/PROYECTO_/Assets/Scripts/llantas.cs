@@ -3,7 +3,6 @@ using UnityEngine;
 public class llantas : MonoBehaviour
 {
     public GameObject llanta;
-    public llantas() { }
     public virtual void Update()
     {
         if (Input.GetKey("up"))

@@ -3,7 +3,6 @@ using UnityEngine;
 public class llantas2 : MonoBehaviour
 {
     public GameObject llanta;
-    public llantas2() { }
     public virtual void Update()
     {
         if (Input.GetKey("up"))

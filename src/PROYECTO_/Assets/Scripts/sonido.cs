@@ -4,7 +4,6 @@ using UnityEngine;
 public class sonido : MonoBehaviour
 {
     public GameObject ayuda;
-    public sonido() { }
     
     public virtual void OnCollisionEnter()
     {

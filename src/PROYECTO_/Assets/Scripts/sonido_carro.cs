@@ -3,7 +3,6 @@ using UnityEngine;
 public class sonido_carro : MonoBehaviour 
 {
     public GameObject acelerarsonido;
-    public sonido_carro() { }
     
     // Update is called once per frame
     public virtual void Update () 

@@ -3,7 +3,6 @@ using UnityEngine;
 public class sonido_carro2 : MonoBehaviour
 {
     public GameObject acelerarsonido;
-    public sonido_carro2() { }
 
     // Update is called once per frame
     public virtual void Update()
