@@ -26,15 +26,15 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            var prefab = (GameObject)original;
+            var prefab = original as GameObject;
             var copy = new GameObject(prefab.name + "(Clone)") { tag = prefab.tag };
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             foreach (var c in prefab.components)
                 copy.components.Add(c.CopyTo(copy));
-            return copy;
+            return (T)(Object)copy;
         }
 
         public static void Destroy(Object obj, float t = 0)

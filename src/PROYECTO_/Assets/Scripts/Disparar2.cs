@@ -8,7 +8,7 @@ public class Disparar2 : MonoBehaviour
     public virtual void Disparar()
     {
         int velocidad = 100;
-        GameObject bala = (GameObject)(Instantiate(balaPrefabricada, puntoSalida.transform.position, Quaternion.identity));
+        GameObject bala = Instantiate(balaPrefabricada, puntoSalida.transform.position, Quaternion.identity);
         bala.GetComponent<Rigidbody>().velocity = transform.TransformDirection(new Vector3(1, 0, 0) * velocidad);
     }
     public virtual void Update()

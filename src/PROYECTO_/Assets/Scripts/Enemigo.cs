@@ -70,7 +70,7 @@ public class Enemigo : MonoBehaviour
         if(disp==1){
 
             int velocidad = 200;
-            GameObject bala = (GameObject)(Instantiate(balaPrefabricada, puntoSalida.transform.position, Quaternion.identity));
+            GameObject bala = Instantiate(balaPrefabricada, puntoSalida.transform.position, Quaternion.identity);
             bala.GetComponent<Rigidbody>().velocity = transform.TransformDirection(new Vector3(0, 0, 1) * velocidad);
             Destroy(bala, 5);
             disp=0;

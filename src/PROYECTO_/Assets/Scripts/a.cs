@@ -13,7 +13,7 @@ public class a : MonoBehaviour
     public virtual void Disparar()
     {
         int velocidad = 100;
-        GameObject bala = (GameObject)(Instantiate(balaPrefabricada, puntoSalida.transform.position, Quaternion.identity));
+        GameObject bala = Instantiate(balaPrefabricada, puntoSalida.transform.position, Quaternion.identity);
         bala.GetComponent<Rigidbody>().velocity = transform.TransformDirection(new Vector3(0, 0, 1) * velocidad);
         Destroy(bala, 5);
     }
