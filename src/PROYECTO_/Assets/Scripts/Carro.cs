@@ -60,8 +60,7 @@ public class Carro : MonoBehaviour
 
     public virtual void Update()
     {
-        if (CARRO2.transform.position.y >= -100) { }
-        else
+        if (CARRO2.transform.position.y < -100)
             Destroy(CARRO2);
         if (Time.timeScale == 1)
         {

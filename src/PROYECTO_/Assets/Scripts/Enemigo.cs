@@ -32,8 +32,7 @@ public class Enemigo : MonoBehaviour
 
     public virtual void Update()
     {
-        if (enemigo.transform.position.y >= -300) { }
-        else
+        if (enemigo.transform.position.y < -300)
             Destroy(enemigo);
         Vector3 vector = new Vector3(0, -18, 0);
         campito.transform.Rotate(vector);
