@@ -25,7 +25,7 @@ public class Enemigo : MonoBehaviour
         estado_disparando = 1;
         estado_quieto = 2;
         disp=1;
-        estado=2;
+        estado = estado_quieto;
 
     }
     public int estado = 2;
